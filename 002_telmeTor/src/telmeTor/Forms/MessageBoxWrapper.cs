@@ -1,0 +1,8 @@
+using Valmetix.DialogInterfaces;
+
+namespace telmeTor.Forms
+{
+    public class MessageBoxWrapper : IMessageBox
+    {
+    }
+}
