@@ -105,9 +105,9 @@ public class ValmetixTests : IDisposable
 	}
 
 	[Fact]
-	public void BrowserCreatesPatientOnlyWithAName()
+	public void BrowserCreatesPatientOnlyWithANameAndSelectsAChosenRow()
 	{
-		var handler = new LocalDataHandler();
+		var handler = StoreOf(Patient("Carl", "Adler", 1));
 		using (var editor = new PatientDataEditor(handler))
 		{
 			editor.Show();
@@ -119,12 +119,21 @@ public class ValmetixTests : IDisposable
 			Find<TextBox>(editor, "patientSurname").Text = "";
 			Assert.False(create.Enabled);
 
+			// Choosing a row after typing both names selects that patient and empties the names.
+			Find<TextBox>(editor, "patientForename1").Text = "Dora";
+			Find<TextBox>(editor, "patientSurname").Text = "Ernst";
+			var patients = Find<DataGridView>(editor, "patientsGridView");
+			patients.CurrentCell = patients.Rows[0].Cells[1];
+			Assert.Single(patients.SelectedRows);
+			Assert.True(Find<Button>(editor, "btnSelectPatient").Enabled);
+			Assert.False(create.Enabled);
+
 			Find<TextBox>(editor, "patientForename1").Text = "Anna";
 			create.PerformClick();
 		}
 
 		Assert.Equal("Anna", handler.currentPatient.Firstname);
-		Assert.Equal("Anna", new LocalDataHandler().patientList.Single().Firstname);
+		Assert.Equal("Anna", new LocalDataHandler().patientList.Last().Firstname);
 	}
 
 	[Fact]

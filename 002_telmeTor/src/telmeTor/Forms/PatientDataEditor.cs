@@ -145,8 +145,8 @@ namespace telmeTor.Forms
                     {
                         btnSelectPatient.Enabled = true;
 
-                        // Clearing the names fires OnPatDataEntry, which only disables Create and
-                        // does not clear the selection again, so the two handlers do not loop.
+                        // Clearing the names fires OnPatDataEntry, which leaves the selection alone
+                        // for an emptied name, so the row stays selected and the handlers do not loop.
                         patientSurname.Text = String.Empty;
                         patientForename1.Text = String.Empty;
                     }
@@ -214,8 +214,11 @@ namespace telmeTor.Forms
             else
             {
                 // Typing a name drops the row selection, keeping "create" and "select existing"
-                // exclusive.
-                patientsGridView.ClearSelection();
+                // exclusive. A name emptied by the selection handler keeps the selection.
+                if (((Control)sender).Text.Length > 0)
+                {
+                    patientsGridView.ClearSelection();
+                }
                 btnNewPatient.Enabled = true;
             }
 
