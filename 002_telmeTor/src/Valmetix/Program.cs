@@ -32,10 +32,18 @@ namespace Valmetix
                     // module exits without opening any window.
                     if (prepNoah() == false) { return; }
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // Any failure while preparing the Noah handler drops it to null, and the
+                    // A failed /register or /unregister request is reported and ends the module.
+                    // Any other failure while preparing the Noah handler drops it to null, and the
                     // module goes on without the practice system.
+                    string[] cmds = Environment.GetCommandLineArgs();
+                    if (Array.IndexOf(cmds, "/register") > -1 || Array.IndexOf(cmds, "/unregister") > -1)
+                    {
+                        System.Console.WriteLine(ex.Message);
+                        Environment.ExitCode = 1;
+                        return;
+                    }
                     PlatformSpecificDataHandler.dataHandler = null;
                 }
             }
