@@ -40,7 +40,7 @@ namespace Dorvera.CommunicationLayer
 		public const byte TYMP_DTA_CONFREPORT = (byte) 'C';
 		public const byte TYMP_DTA_CALTAB = (byte) 'T';
 		/// <summary>
-		/// Same character that HIDReportCaltab uses to recognise a maximum-level table.
+		/// HIDReportCaltab recognises a maximum-level table by this type.
 		/// </summary>
 		public const byte TYMP_DTA_MAXLEVEL = (byte) 'M';
 		public const byte TYMP_DTA_DEBUG = (byte) 'D';
@@ -51,7 +51,7 @@ namespace Dorvera.CommunicationLayer
 		/// <summary>
 		/// Audiometry reports use a non-ASCII identifier.
 		/// </summary>
-		public const byte DTA_AUDIOMETRY = (byte)0xC0;
+		public const byte DTA_AUDIOMETRY = 0xC0;
 
 		public const byte TYMP_ENTER_BOOTLOADER		= 176;
 		public const byte TYMP_SET_SERIAL			= 177;

@@ -56,7 +56,7 @@ namespace Dorvera.CommunicationLayer
 		{
 			Dictionary<int, double> result = new Dictionary<int, double>();
 
-			if (type == (byte)'M')
+			if (type == Commands.TYMP_DTA_MAXLEVEL)
 			{
 				for (int i = 0; i < 45; i += 3)
 				{
@@ -66,7 +66,7 @@ namespace Dorvera.CommunicationLayer
 					byte maxlevel = packed_table[i + 2];
 
 					// Level byte is in quarter steps above 60, e.g. 90 gives 60 + 22.5 = 82.5.
-					result[freq] = 60.0 + ((double)maxlevel / 4.0);
+					result[freq] = 60.0 + (maxlevel / 4.0);
 				}
 			}
 
@@ -80,7 +80,7 @@ namespace Dorvera.CommunicationLayer
 		{
 			Dictionary<int, int> result = new Dictionary<int, int>();
 
-			if (type == (byte)'M')
+			if (type == Commands.TYMP_DTA_MAXLEVEL)
 			{
 				for (int i = 0; i < 45; i += 3)
 				{
@@ -88,7 +88,7 @@ namespace Dorvera.CommunicationLayer
 					if (freq == 0) continue;
 
 					byte maxlevel = packed_table[i + 2];
-					result[freq] = ((int)Math.Floor((60.0 + ((double)maxlevel / 4.0)) / 5.0) * 5);
+					result[freq] = ((int)Math.Floor((60.0 + (maxlevel / 4.0)) / 5.0) * 5);
 				}
 			}
 
@@ -110,7 +110,7 @@ namespace Dorvera.CommunicationLayer
 					if (BitConverter.ToUInt16(packed_table, i) == frequencies[ix])
 					{
 						byte maxlevel = packed_table[i + 2];
-						result[ix] = 60.0 + ((double)maxlevel / 4.0);
+						result[ix] = 60.0 + (maxlevel / 4.0);
 						break;
 					}
 				}

@@ -100,10 +100,10 @@ namespace Dorvera.CommunicationLayer
 			serial = BitConverter.ToInt32(rawdata, start_address);
 			start_address += 4;
 
-			build = (int)BitConverter.ToInt32(rawdata, start_address);
+			build = BitConverter.ToInt32(rawdata, start_address);
 			start_address += 4;
 
-			hw_rev = (int)BitConverter.ToInt16(rawdata, start_address);
+			hw_rev = BitConverter.ToInt16(rawdata, start_address);
 			start_address += 2;
 
 			adc_mid = BitConverter.ToInt16(rawdata, start_address);

@@ -8,15 +8,15 @@ namespace Dorvera.CommunicationLayer
 	/// </summary>
 	public interface IDorveraDevice
 	{
-		event Dorvera.CommunicationLayer.ConnectedDelegate Connected;
-		event Dorvera.CommunicationLayer.DisConnectedDelegate DisConnected;
-		event Dorvera.CommunicationLayer.DataReceivedDelegate DataReceived;
-		event Dorvera.CommunicationLayer.ReportAvailableDelegate ReportReceived;
-		event Dorvera.CommunicationLayer.ConfigReportAvailableDelegate ConfigReportReceived;
-		event Dorvera.CommunicationLayer.CalibReportAvailableDelegate CalibReportReceived;
-		event Dorvera.CommunicationLayer.TeoaeReportAvailableDelegate TeoaeReportReceived;
-		event Dorvera.CommunicationLayer.DpoaeReportAvailableDelegate DpoaeReportReceived;
-		event Dorvera.CommunicationLayer.AudioReportAvailableDelegate AudioReportReceived;
+		event ConnectedDelegate Connected;
+		event DisConnectedDelegate DisConnected;
+		event DataReceivedDelegate DataReceived;
+		event ReportAvailableDelegate ReportReceived;
+		event ConfigReportAvailableDelegate ConfigReportReceived;
+		event CalibReportAvailableDelegate CalibReportReceived;
+		event TeoaeReportAvailableDelegate TeoaeReportReceived;
+		event DpoaeReportAvailableDelegate DpoaeReportReceived;
+		event AudioReportAvailableDelegate AudioReportReceived;
 
 		bool Connect();
 		void ConnectAndReTry();
