@@ -21,7 +21,7 @@ namespace Valmetix
         static void Main()
         {
 
-            Valmetix.Global.ApplicationMode = ApplicationMode.Standalone;
+            Global.ApplicationMode = ApplicationMode.Standalone;
             Noah.ManufacturerModuleId = 1002;
 
             if (Noah.IsNoahInstalled() == true)
@@ -40,7 +40,7 @@ namespace Valmetix
                     string[] cmds = Environment.GetCommandLineArgs();
                     if (Array.IndexOf(cmds, "/register") > -1 || Array.IndexOf(cmds, "/unregister") > -1)
                     {
-                        System.Console.WriteLine(ex.Message);
+                        Console.WriteLine(ex.Message);
                         Environment.ExitCode = 1;
                         return;
                     }
@@ -54,12 +54,12 @@ namespace Valmetix
                 // Without Noah installed, registration requests end here with no window.
                 if (Array.IndexOf(cmds, "/register") > -1)
                 {
-                    System.Console.WriteLine("Noah not installed. Doing nothing.");
+                    Console.WriteLine("Noah not installed. Doing nothing.");
                     return;
                 }
                 else if (Array.IndexOf(cmds, "/unregister") > -1)
                 {
-                    System.Console.WriteLine("Noah not installed. Doing nothing.");
+                    Console.WriteLine("Noah not installed. Doing nothing.");
                     return;
                 }
             }
@@ -116,11 +116,11 @@ namespace Valmetix
             Process current = Process.GetCurrentProcess();
             // The list includes the current process, so a length above 1 means at least one other
             // copy is running.
-            Process[] repo = Process.GetProcessesByName(current.ProcessName);
+            Process[] processes = Process.GetProcessesByName(current.ProcessName);
             // another running instance has the same process 'name' as the current process.
-            if (repo.Length > 1)
+            if (processes.Length > 1)
             {
-                foreach (Process process in repo)
+                foreach (Process process in processes)
                 {
                     if (process.Id != current.Id)
                     {
